@@ -15,7 +15,7 @@ public class FiguresOnLevelControl : MonoBehaviour {
 	void Start ()
     {
         if (StaticParams.CurrentLevelListType == LevelListType.BuildInLevels) LoadPackLevelFigures();
-        if (StaticParams.CurrentLevelListType == LevelListType.UserLevels) LoadUserLevelFigures();
+        if (StaticParams.CurrentLevelListType == LevelListType.OwnLevels) LoadUserLevelFigures();
 	}
 
     public void InstantiateFigures()

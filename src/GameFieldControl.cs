@@ -22,7 +22,7 @@ public class GameFieldControl : MonoBehaviour
     void Awake()
     {
         if (StaticParams.CurrentLevelType == LevelType.BuildInLevel) LoadPackLevel();
-        if (StaticParams.CurrentLevelType == LevelType.UserLevel) LoadUserLevel();
+        if (StaticParams.CurrentLevelType == LevelType.OwnLevel) LoadUserLevel();
         // Runs in Awake so the fill matrix exists before figures read it in their Start.
         BuildGameField();
     }

@@ -19,9 +19,7 @@ public class GameTime : MonoBehaviour {
 
         h = Mathf.Floor((Time.timeSinceLevelLoad / 3600));
         m = Mathf.Floor((Time.timeSinceLevelLoad / 60)) - h * 60;
-        // Seconds subtract only whole minutes, not hours, so past one hour the seconds field
-        // exceeds 59.
-        s = Mathf.Floor(Time.timeSinceLevelLoad) - m * 60;
+        s = Mathf.Floor(Time.timeSinceLevelLoad) - h * 3600 - m * 60;
         gameObject.GetComponent<UnityEngine.UI.Text>().text = m.ToString("00") + ":" + s.ToString("00");
     }
 }

@@ -57,9 +57,10 @@ public class LevelBuildSaveLevel : MonoBehaviour {
 
 	public void SaveLevel()
 	{
-		// Shows the warning only; saving goes on past 100 levels.
+		// At 100 saved levels shows the warning and saves no more.
 		if (this.CountSaveLevels () >= 100) {
 			this.MessageToManyLevel.SetActive (true);
+			return;
 		}
 		if (this.GameFieldIsClear ()) 
 		{

@@ -90,9 +90,9 @@ public class MainMenuNavigation : MonoBehaviour {
 
 	public void OpenOurLevels()
 	{
-		// SelectedPack is left as it was, so the own-level list keys its stored scroll position on
-		// whichever pack was chosen last.
+		// Pack 0 gives own levels their own scroll position key and their own completed-level key.
 		StaticParams.CurrentLevelListType=LevelListType.OwnLevels;
+		StaticParams.SelectedPack = 0;
 		
 		MainCanvas.GetComponent<Animation>().Play("OpenOurLevels");
 		StartCoroutine(OpenLevelPack());

@@ -36,8 +36,8 @@ public class ShareButton : MonoBehaviour
     }
     private IEnumerator OpenConstructorCoroutine()
     {
-        // This clip plays even when sound is turned off, unlike the other buttons.
-        GetComponent<AudioSource>().PlayOneShot(OpenAnyLevel);
+        if (Sound.IsEnabled())
+            GetComponent<AudioSource>().PlayOneShot(OpenAnyLevel);
         
         yield return new WaitForSeconds(0.5f);
          Application.LoadLevel("LevelBuilder");	    

@@ -44,8 +44,8 @@ public class TouchTest : MonoBehaviour {
 		
 		Vector3 Diapason = End - Start;
 		
-		// Strict sign tests mean a move exactly along one axis matches no quadrant and stays None.
-		if((Diapason.x > 0)&(Diapason.y > 0))
+		// Non-strict sign tests let a move exactly along one axis match a quadrant too.
+		if((Diapason.x >= 0)&(Diapason.y >= 0))
 		{
 			if((Diapason.x - Diapason.y) > 0)
 			{
@@ -59,7 +59,7 @@ public class TouchTest : MonoBehaviour {
 			
 		}
 		
-		if((Diapason.x < 0)&(Diapason.y > 0))
+		if((Diapason.x <= 0)&(Diapason.y >= 0))
 		{
 			if((Diapason.x + Diapason.y) > 0)
 			{
@@ -73,7 +73,7 @@ public class TouchTest : MonoBehaviour {
 			
 		}
 		
-		if((Diapason.x < 0)&(Diapason.y < 0))
+		if((Diapason.x <= 0)&(Diapason.y <= 0))
 		{
 			if((Diapason.x - Diapason.y) > 0)
 			{
@@ -86,7 +86,7 @@ public class TouchTest : MonoBehaviour {
 			}
 		}
 		
-		if((Diapason.x > 0)&(Diapason.y < 0))
+		if((Diapason.x >= 0)&(Diapason.y <= 0))
 		{
 			if((Diapason.x + Diapason.y) > 0)
 			{

@@ -1,0 +1,9 @@
+/// <summary>
+/// Where the level being played comes from.
+/// </summary>
+public enum LevelType
+{
+    BuildInLevel,
+    OwnLevel,
+    SingleLevel
+}
