@@ -28,7 +28,7 @@ namespace UnityEngine
         private static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
         private static readonly List<Routine> routines = new List<Routine>();
         private static readonly List<Object> destroyQueue = new List<Object>();
-        private static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+        private static readonly Dictionary<(System.Type, string), MethodInfo> methods = new Dictionary<(System.Type, string), MethodInfo>();
         internal static bool building;
         private static bool inFrame;
         private static int pendingScene = -1;
@@ -148,8 +148,11 @@ namespace UnityEngine
             {
                 frame++;
                 RunStarts();
-                uiEvent?.Invoke();
-                RunStarts();
+                if (uiEvent != null)
+                {
+                    uiEvent();
+                    RunStarts();
+                }
                 foreach (MonoBehaviour mb in Behaviours())
                 {
                     if (mb.started && mb.isActiveAndEnabled && !mb.gameObject.destroyed) Call(mb, "Update");
@@ -194,9 +197,9 @@ namespace UnityEngine
         private static List<MonoBehaviour> Behaviours()
         {
             var list = new List<MonoBehaviour>();
-            foreach (GameObject o in objects.ToArray())
+            foreach (GameObject o in objects)
             {
-                foreach (Component c in o.components.ToArray())
+                foreach (Component c in o.components)
                 {
                     if (c is MonoBehaviour mb) list.Add(mb);
                 }
@@ -339,7 +342,7 @@ namespace UnityEngine
         /// <summary>Calls a method found by name, private ones too; a Start that is a coroutine runs as one.</summary>
         internal static void Call(MonoBehaviour mb, string name)
         {
-            string key = mb.GetType().FullName + "." + name;
+            var key = (mb.GetType(), name);
             if (!methods.TryGetValue(key, out MethodInfo method))
             {
                 for (System.Type t = mb.GetType(); t != null && method == null; t = t.BaseType)
