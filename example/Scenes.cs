@@ -197,7 +197,7 @@ public static class Scenes
     {
         MainCamera();
         GameObject canvas = Canvas();
-        GameObject scripts = Make("Scripts", null, typeof(AudioSource), typeof(MainMenuNavigation), typeof(RateSystem));
+        GameObject scripts = Make("Scripts", null, typeof(AudioSource), typeof(MainMenuNavigation), typeof(RateSystem), typeof(Sound));
         MainMenuNavigation nav = scripts.GetComponent<MainMenuNavigation>();
         nav.MainCanvas = canvas;
         nav.OpenWorld1 = Clip("OpenWorld1");

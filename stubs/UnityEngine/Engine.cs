@@ -22,7 +22,7 @@ namespace UnityEngine
             public double wakeTime;
         }
 
-        public const float FrameTime = 1f / 30f;
+        private const float FrameTime = 1f / 30f;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         private static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
@@ -360,10 +360,7 @@ namespace UnityEngine
 
         internal static GameObject CloneTree(GameObject source, Dictionary<object, object> map, List<KeyValuePair<Component, Component>> copies)
         {
-            bool wasBuilding = building;
-            building = true;
             var copy = new GameObject(source.name, source.transform is RectTransform ? new[] { typeof(RectTransform) } : System.Type.EmptyTypes);
-            building = wasBuilding;
             copy.layer = source.layer;
             copy.active = source.active;
             map[source] = copy;

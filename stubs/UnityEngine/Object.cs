@@ -15,7 +15,7 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object
         {
-            GameObject source = (original as GameObject) ?? (original as Component).gameObject;
+            var source = original as GameObject;
             var map = new Dictionary<object, object>();
             var copies = new List<KeyValuePair<Component, Component>>();
             GameObject copy = Engine.CloneTree(source, map, copies);
@@ -30,7 +30,7 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             T copy = Instantiate(original);
-            Transform t = (copy as GameObject)?.transform ?? (copy as Component).transform;
+            Transform t = (copy as GameObject).transform;
             t.position = position;
             t.rotation = rotation;
             return copy;
@@ -56,8 +56,6 @@ namespace UnityEngine
         public int layer;
 
         public Transform transform { get; private set; }
-
-        public GameObject gameObject { get { return this; } }
 
         public GameObject(string name, params Type[] components)
         {

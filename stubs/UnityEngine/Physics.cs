@@ -20,8 +20,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public Vector3 point;
-        public float distance;
     }
 
     public class Collider : Component
@@ -110,7 +108,7 @@ namespace UnityEngine
                     }
                     if (inside || exit < enter || enter < 0 || enter > maxDistance || enter >= nearest) continue;
                     nearest = enter;
-                    hitInfo = new RaycastHit { collider = box, point = origin + direction * enter, distance = enter };
+                    hitInfo = new RaycastHit { collider = box };
                 }
             }
             return hitInfo.collider != null;
