@@ -147,13 +147,13 @@ namespace UnityEngine
             try
             {
                 frame++;
-                RunStarts();
+                List<MonoBehaviour> present = RunStarts();
                 if (uiEvent != null)
                 {
                     uiEvent();
-                    RunStarts();
+                    present = RunStarts();
                 }
-                foreach (MonoBehaviour mb in Behaviours())
+                foreach (MonoBehaviour mb in present)
                 {
                     if (mb.started && mb.isActiveAndEnabled && !mb.gameObject.destroyed) Call(mb, "Update");
                 }
@@ -207,19 +207,21 @@ namespace UnityEngine
             return list;
         }
 
-        private static void RunStarts()
+        /// <summary>Starts what is due, those that the Starts bring too; returns the behaviours then present.</summary>
+        private static List<MonoBehaviour> RunStarts()
         {
-            bool any = true;
-            while (any)
+            while (true)
             {
-                any = false;
-                foreach (MonoBehaviour mb in Behaviours())
+                bool any = false;
+                List<MonoBehaviour> present = Behaviours();
+                foreach (MonoBehaviour mb in present)
                 {
                     if (mb.started || !mb.awoken || !mb.isActiveAndEnabled) continue;
                     mb.started = true;
                     any = true;
                     Call(mb, "Start");
                 }
+                if (!any) return present;
             }
         }
 
