@@ -118,6 +118,13 @@ public static class Program
     {
         if (!o.activeInHierarchy) return;
         string line = new string(' ', depth * 2) + o.name + " " + o.transform.position;
+        SpriteRenderer renderer = o.GetComponent<SpriteRenderer>();
+        Image image = o.GetComponent<Image>();
+        Sprite sprite = renderer != null && renderer.sprite != null ? renderer.sprite : image != null ? image.sprite : null;
+        if (sprite != null) line += " " + sprite.name;
+        if (image != null && !image.color.Equals(Color.white)) line += " " + image.color;
+        int turned = Turned(o.transform.rotation);
+        if (turned != 0) line += " turned " + turned;
         Text text = o.GetComponent<Text>();
         TextMesh mesh = o.GetComponent<TextMesh>();
         if (text != null) line += " \"" + text.text + "\"";
@@ -126,5 +133,12 @@ public static class Program
         if (button != null && (!button.enabled || !button.interactable)) line += " [not interactable]";
         Console.WriteLine(line);
         foreach (Transform child in o.transform) Show(child.gameObject, depth + 1);
+    }
+
+    /// <summary>The turn about z in whole degrees, -180..180.</summary>
+    private static int Turned(Quaternion q)
+    {
+        double radians = Math.Atan2(2 * (q.w * q.z + q.x * q.y), 1 - 2 * (q.y * q.y + q.z * q.z));
+        return (int)Math.Round(radians * 180 / Math.PI);
     }
 }

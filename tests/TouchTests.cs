@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -30,12 +31,14 @@ public class TouchTests : GameTest
     }
 
     [Fact]
-    public void TheGearTurns()
+    public void TheGearTurnsClockwiseHalfADegreeAFrame()
     {
         StaticParams.CurrentLevelListType = LevelListType.OwnLevels;
         Open("SelectLevel");
-        Quaternion before = Find("Canvas/OurLevelGear").transform.rotation;
-        Run("wait 0.1");
-        Assert.NotEqual(before, Find("Canvas/OurLevelGear").transform.rotation);
+        Run("wait 1", "show Canvas/OurLevelGear");
+        int first = int.Parse(Regex.Match(Printed(), @"turned (-?\d+)").Groups[1].Value);
+        Assert.True(first < 0);
+        Run("wait 2", "show Canvas/OurLevelGear");
+        Assert.Contains("turned " + (first - 30), Printed());
     }
 }

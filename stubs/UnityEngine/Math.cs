@@ -127,6 +127,10 @@ namespace UnityEngine
 
         public static Color white { get { return new Color(1, 1, 1); } }
 
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
+        }
     }
 
     public static class Mathf
