@@ -1,5 +1,5 @@
 // The host's part: starts the game at scene 0 (or the named one) and reads commands from standard
-// input, one a line, as DESIGN.md lists them.
+// input, one a line, as the README's command table lists them.
 using System;
 using System.Globalization;
 using UnityEngine;

@@ -1,5 +1,5 @@
-// Stand-in for the Google Mobile Ads plug-in (no ad network is reached): the request and the
-// banner size and position are only carried, never sent anywhere.
+// Stand-in for the Google Mobile Ads plug-in (no ad network is reached): the request, its extras
+// and the banner size and position are dropped, never kept or sent anywhere.
 namespace GoogleMobileAds.Api
 {
     public class AdRequest
@@ -42,7 +42,6 @@ namespace GoogleMobileAds.Api
 
     public enum AdPosition
     {
-        Top,
         Bottom
     }
 }

@@ -286,18 +286,7 @@ namespace UnityEngine
 
         private static void DestroyNow(Object obj)
         {
-            GameObject top = obj as GameObject;
-            if (top == null)
-            {
-                var component = (Component)obj;
-                if (component is MonoBehaviour mb && mb.awoken)
-                {
-                    if (mb.isActiveAndEnabled) Call(mb, "OnDisable");
-                    Call(mb, "OnDestroy");
-                }
-                component.gameObject.components.Remove(component);
-                return;
-            }
+            var top = (GameObject)obj;
             if (top.destroyed) return;
             if (top.activeInHierarchy) Deactivate(top);
             foreach (GameObject o in Tree(top, false))
@@ -394,7 +383,6 @@ namespace UnityEngine
             {
                 if (!field.IsInitOnly) field.SetValue(copy, Remap(field.GetValue(source), map));
             }
-            if (source is InputField input) ((InputField)copy).text = input.text;
         }
 
         private static object Remap(object value, Dictionary<object, object> map)
@@ -409,18 +397,6 @@ namespace UnityEngine
             {
                 var copy = (UnityEvent)Activator.CreateInstance(e.GetType());
                 foreach (UnityAction call in e.calls) copy.calls.Add((UnityAction)Remap(call, map));
-                return copy;
-            }
-            if (value is Array array && array.Rank == 1 && !array.GetType().GetElementType().IsValueType)
-            {
-                var copy = (Array)array.Clone();
-                for (int i = 0; i < copy.Length; i++) copy.SetValue(Remap(array.GetValue(i), map), i);
-                return copy;
-            }
-            if (value is IList list && value.GetType().IsGenericType)
-            {
-                var copy = (IList)Activator.CreateInstance(value.GetType());
-                foreach (object item in list) copy.Add(Remap(item, map));
                 return copy;
             }
             return value;

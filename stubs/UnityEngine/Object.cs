@@ -40,11 +40,6 @@ namespace UnityEngine
         {
             Engine.Destroy(obj);
         }
-
-        public override string ToString()
-        {
-            return name;
-        }
     }
 
     public sealed class GameObject : Object
