@@ -58,11 +58,12 @@ public class LevelBuildFiguresPanel : MonoBehaviour {
 			}
 		}
 		//--------------DETECT ENDING TOUCH -----------------------------------
-		if (_touch.phase == TouchPhase.Ended && State == FigurePanelState.MouseMove) 
+		if (_touch.phase == TouchPhase.Ended) 
 		{
 			State = FigurePanelState.Stoped;
 			this.MouseInput = MouseInputType.Zero;
-			// Resetting cloned lets the next tap pick up another figure.
+			// Resetting cloned lets the next tap pick up another figure; it runs on every ended
+			// touch, as a copy already leaves the panel stopped.
 			cloned = false;
 		}
 

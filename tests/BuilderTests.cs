@@ -16,16 +16,12 @@ public class BuilderTests : GameTest
         return count;
     }
 
-    private bool taken;
-
     /// <summary>
     /// Takes a copy of panel figure 1 (2 wide, 4 high) and drops it with its block 0,0 on the cell;
-    /// after a copy the panel takes the next one only once a touch on it has ended.
+    /// each tap on the panel takes a copy, the one after a copy too.
     /// </summary>
     private void PlaceFigureOne(float x, float y)
     {
-        if (taken) Run("touch began 8 -8", "touch ended 8 -8");
-        taken = true;
         string to = System.FormattableString.Invariant($"{x + 0.5f} {y - 1.5f}");
         Run("touch began 8 -8", "touch stationary 8 -8", "touch moved " + to, "touch ended " + to);
     }
