@@ -86,6 +86,14 @@ public class LevelBuildSaveLevel : MonoBehaviour {
 
 		string filepath = Application.persistentDataPath + "/" + FileName;
 
+		// A name with a folder part or a character that no file name takes would be written
+		// outside the save folder or fail, so it is refused as an unusable name.
+		if (FileName.IndexOfAny (Path.GetInvalidFileNameChars ()) >= 0 || Path.GetFileName (Path.GetFullPath (filepath)) != FileName) 
+		{
+			this.MessageLevelNameIsClear.SetActive (true);
+			return;
+		}
+
 		int[,] GameFieldFillMatrix = this.LevelBuildField.GetComponent<LevelBuildField> ().GameFieldFillMatrix;
 		int xsize = XSize;
 		int ysize = YSize;
