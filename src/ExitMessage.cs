@@ -10,6 +10,7 @@ public class ExitMessage : MonoBehaviour
     public AudioClip BackButton;
     public AudioClip OpenAnyLevel;
 
+    // The scene that a message last left through OpenScene, for GoToPreviousScene to return to.
     private static string PreviousScene;
 
     public enum ButtonActions
@@ -71,6 +72,7 @@ public class ExitMessage : MonoBehaviour
 
         if (YesAction == ButtonActions.OpenScene)
         {
+            PreviousScene = Application.loadedLevelName;
             Application.LoadLevel(YesDestinationScene);
         }
     }
@@ -107,6 +109,7 @@ public class ExitMessage : MonoBehaviour
 
         if (NoAction == ButtonActions.OpenScene)
         {
+            PreviousScene = Application.loadedLevelName;
             Application.LoadLevel(NoDestinationScene);
         }
     }
