@@ -9,6 +9,7 @@ public class MainMenuNavigation : MonoBehaviour {
     public AudioClip OpenWorld3;
     public AudioClip BackButton;
     public GameObject MainCanvas;
+    private bool ExitMessageOpening;
 
     /// <summary>
     /// Escape is the Android back key; it only ever shows the exit message and never quits
@@ -75,15 +76,17 @@ public class MainMenuNavigation : MonoBehaviour {
     }
     private IEnumerator ReturnBackCoroutine()
     {
-        // Once the message is showing, further back presses do nothing, so repeated presses cannot
-        // stack sounds.
-        if (!ExitMessage.activeSelf)
+        // Once the message is opening or showing, further back presses do nothing, so repeated
+        // presses cannot stack sounds.
+        if (!ExitMessage.activeSelf && !ExitMessageOpening)
         {
+            ExitMessageOpening = true;
 			if(Sound.IsEnabled())
 			GetComponent<AudioSource>().PlayOneShot(BackButton);
 			
             yield return new WaitForSeconds(0.5f);
             ExitMessage.SetActive(true);    
+            ExitMessageOpening = false;
         }
     
     }
