@@ -55,7 +55,10 @@ namespace AdMobWrapper
 
 			string adId = AdMobWrapperClass.GetAdId(AdType.Banner, (int) bannerNumber);
 
-			bannerView = new BannerView(adId, adaptiveSize, adPosition);
+			if(CustomPositionOn)
+				bannerView = new BannerView(adId, adaptiveSize, (int) CustomPosition.x, (int) CustomPosition.y);
+			else
+				bannerView = new BannerView(adId, adaptiveSize, adPosition);
 
 			//подписка на обработчики событий
 			CreateEvents();

@@ -21,6 +21,11 @@ namespace GoogleMobileAds.Api
             this.adUnitId = adUnitId;
         }
 
+        public BannerView(string adUnitId, AdSize size, int x, int y)
+        {
+            this.adUnitId = adUnitId;
+        }
+
         public void LoadAd(AdRequest request)
         {
             OnAdLoaded?.Invoke(this, EventArgs.Empty);
