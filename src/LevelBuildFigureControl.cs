@@ -101,7 +101,7 @@ public class LevelBuildFigureControl : MonoBehaviour {
 	{
 		if (currentPosition == FigurePosition.OnBoard) 
 		{
-			FiguresSound.PlayRemoveSound ();
+			// UnsetFigureFromFieldToNewPosition plays the remove sound.
 			this.UnsetFigureFromFieldToNewPosition ();
 		}
 		if (this.currentPosition == FigurePosition.OnHomePosition) 
