@@ -12,6 +12,7 @@ public class GameNavigation : MonoBehaviour
     public GameObject WinMessage;
     public GameObject ExitMessage;
     public AudioClip BackButton;
+    private bool ExitMessageOpening;
 
     //TP methodic: Отслижем нажатие клавиши
     void Update()
@@ -39,6 +40,9 @@ public class GameNavigation : MonoBehaviour
     // Перехог в предыдущий экран со звуком
     IEnumerator ReturnBackCoroutine()
     {
+        // While the dialog is opening, another press does nothing.
+        if (ExitMessageOpening) yield break;
+        ExitMessageOpening = true;
         if (Sound.IsEnabled())
         {
             // проигрывае звук
@@ -47,5 +51,6 @@ public class GameNavigation : MonoBehaviour
         // ждем полсекунды
         yield return new WaitForSeconds(0.5f);
         ExitMessage.SetActive(true);
+        ExitMessageOpening = false;
     }
 }
