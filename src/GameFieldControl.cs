@@ -30,7 +30,7 @@ public class GameFieldControl : MonoBehaviour
     //TP methodic: Загружаем в матрицу занятые клетки с сохраненного уровня
     public void LoadUserLevel()
     {
-        LoadedLevelMatrix = new int[10, 10];
+        LoadedLevelMatrix = new int[XSize, YSize];
 
         print(GameStaticValues.CurrentLevelURI);
 
@@ -38,9 +38,9 @@ public class GameFieldControl : MonoBehaviour
         string[] allText = File.ReadAllText(Directory.GetFiles(Application.persistentDataPath + "/")[StaticParams.LevelNumber]).Split('\n');
 
         // пикселизирем и разбиваем строки на цифры
-        for (int y = 0; y < 10; y++)
+        for (int y = 0; y < YSize; y++)
         {
-            for (int x = 0; x < 10; x++)
+            for (int x = 0; x < XSize; x++)
             {
                 // Each grid line holds one digit per cell; a line shorter than 10 characters or a
                 // non-digit makes the load throw.
@@ -52,16 +52,16 @@ public class GameFieldControl : MonoBehaviour
     //TP methodic: Загружаем в матрицу занятые клетки с сохраненного уровня
     public void LoadPackLevel()
     {
-        LoadedLevelMatrix = new int[10, 10];
+        LoadedLevelMatrix = new int[XSize, YSize];
 
         // загружаем из ресурсов файл, разбиваем по строчкам
         TextAsset textAsset = Resources.Load(StaticParams.LevelPath + StaticParams.SelectedPack + "/" + StaticParams.LevelNumber) as TextAsset;
         string[] allText = textAsset.text.Split('\n');
 
         // пикселизирем и разбиваем строки на цифры
-        for (int y = 0; y < 10; y++)
+        for (int y = 0; y < YSize; y++)
         {
-            for (int x = 0; x < 10; x++)
+            for (int x = 0; x < XSize; x++)
             {
                 LoadedLevelMatrix[x, y] = int.Parse(allText[y].Substring(x, 1));
             }
