@@ -23,8 +23,7 @@ public class FigureBlockControl : MonoBehaviour
             _touch = Input.GetTouch(0);
             if (_touch.phase == TouchPhase.Began)
             {
-                Touch touch = Input.GetTouch(0);
-                Ray ray = camera.ScreenPointToRay(touch.position);
+                Ray ray = camera.ScreenPointToRay(_touch.position);
                 RaycastHit hit;
                 if (Physics.Raycast(ray, out hit))
                 {

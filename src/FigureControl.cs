@@ -74,8 +74,7 @@ public class FigureControl : MonoBehaviour
         // Shift of 6 is applied to yMax before halving, so it moves the center by 3 units.
         yMax -= 6;
 
-        Vector3 center = new Vector3(xMax / 2, yMax / 2,0);
-        return center;
+        return new Vector3(xMax / 2, yMax / 2,0);
     }
 
     /// <summary>

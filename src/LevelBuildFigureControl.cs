@@ -88,9 +88,8 @@ public class LevelBuildFigureControl : MonoBehaviour {
 			}
 		}
 		yCoordends += -6;
-		Vector3 result = new Vector3 (xCoordends/2, yCoordends/2, 0);
 
-		return result;
+		return new Vector3 (xCoordends/2, yCoordends/2, 0);
 	}
 
 	/// <summary>

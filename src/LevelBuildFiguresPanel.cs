@@ -117,9 +117,6 @@ public class LevelBuildFiguresPanel : MonoBehaviour {
 	/// </summary>
 	private void TapSwapDetect ()
 	{
-		float detectInterval = 0.1f;
-		float detectRadius = 5;
-
 		if (Input.touchCount > 0)
 		{
 			this._touch = Input.GetTouch (0);

@@ -95,12 +95,10 @@ public class LevelBuildSaveLevel : MonoBehaviour {
 		}
 
 		int[,] GameFieldFillMatrix = this.LevelBuildField.GetComponent<LevelBuildField> ().GameFieldFillMatrix;
-		int xsize = XSize;
-		int ysize = YSize;
 
-		for (int YIndex = 0; YIndex < ysize; YIndex++) 
+		for (int YIndex = 0; YIndex < YSize; YIndex++) 
 		{
-			for (int XIndex = 0; XIndex < xsize; XIndex++) 
+			for (int XIndex = 0; XIndex < XSize; XIndex++) 
 			{
 				int value = 0;
 				// Stored inverted: a free cell is written as 1 and an occupied one as 0.

@@ -177,7 +177,6 @@ public class LoadLevelList : MonoBehaviour
 
 	public int CountSaveLevels()
     {
-        int HowMany=System.IO.Directory.GetFiles(Application.persistentDataPath + "/").Length;
-		return (HowMany);
+        return System.IO.Directory.GetFiles(Application.persistentDataPath + "/").Length;
     }
 }

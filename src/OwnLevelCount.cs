@@ -12,8 +12,7 @@ public class OwnLevelCount : MonoBehaviour
     {
         // Counts every file in persistentDataPath, so any file there, saved level or not, adds to
         // the number shown.
-        int HowMany=System.IO.Directory.GetFiles(Application.persistentDataPath + "/").Length;
-		return (HowMany);
+        return System.IO.Directory.GetFiles(Application.persistentDataPath + "/").Length;
     }
 	
 }

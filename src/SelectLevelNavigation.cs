@@ -16,8 +16,6 @@ public class SelectLevelNavigation : MonoBehaviour
 
     public void OpenPack1()
     {
-        // PackLevel is never used after this line.
-        string PackLevel = "CompletedLevelNumber" + StaticParams.SelectedPack;
         StaticParams.CurrentLevelListType = LevelListType.BuildInLevels;
         StaticParams.SelectedPack = 1;
         // Setting both numbers to 1 makes the reopened list use the saved scroll position instead

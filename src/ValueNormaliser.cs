@@ -24,9 +24,7 @@ public static class ValueNormaliser
 		
 		float DiapasonValueOnedivDiapason = (DiapasonValueOnMin / OnedivDiapason);
 		
-		float NormalisedValue = DiapasonValueOnedivDiapason / 100f;
-		
-		return NormalisedValue;
+		return DiapasonValueOnedivDiapason / 100f;
 	}
 	
 	/// <summary>
@@ -39,8 +37,6 @@ public static class ValueNormaliser
 		
 		float OnedivDiapason = MaxmMinDiapason / 100f;
 
-		float DiapasonValue = Min + ((NormalisedValue*100f)*OnedivDiapason);
-		
-		return DiapasonValue;
+		return Min + ((NormalisedValue*100f)*OnedivDiapason);
 	}
 }
