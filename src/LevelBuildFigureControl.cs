@@ -108,7 +108,7 @@ public class LevelBuildFigureControl : MonoBehaviour {
 			FiguresSound.PlayHoldSound ();
 			// The copy takes over the panel slot, so this instance can be reparented and unscaled
 			// without leaving a gap.
-			GameObject FigureCopy = Instantiate (this.gameObject, this.transform.position, this.transform.rotation) as GameObject;
+			GameObject FigureCopy = Instantiate (this.gameObject, this.transform.position, this.transform.rotation);
 			FigureCopy.name = this.gameObject.name;
 			FigureCopy.transform.parent = this.FigureContainer.transform;
 			this.transform.parent = null;

@@ -138,7 +138,7 @@ public class LoadLevelList : MonoBehaviour
 		
 		for (int i = 0; i < HowMany; i++)
 		{
-        GameObject ButtonObject=Instantiate(ButtonPrefab) as GameObject;
+        GameObject ButtonObject=Instantiate(ButtonPrefab);
        ButtonObject.transform.SetParent(ButtonsContainer.transform,false);
        ButtonObject.transform.Find("Button").GetComponent<SelectlevelButton>().SetupButton(ButtonStates.Our,System.IO.Path.GetFileNameWithoutExtension(f[i]),EnabledLevelColor,i);   
 		}
@@ -153,7 +153,7 @@ public class LoadLevelList : MonoBehaviour
 
         for (int i = 1; i < LevelCount; i++)
         {
-            GameObject ButtonObject=Instantiate(ButtonPrefab) as GameObject;
+            GameObject ButtonObject=Instantiate(ButtonPrefab);
          ButtonObject.transform.SetParent(ButtonsContainer.transform,false);
             // The three cases do not overlap: levels up to CompletedLevelNumber are done, the next
             // one is open and the rest are locked.
