@@ -27,7 +27,7 @@ public class GameFieldControl : MonoBehaviour
         BuildGameField();
     }
 
-    //TP methodic: Загружаем в матрицу занятые клетки с сохраненного уровня
+    // Загружаем в матрицу занятые клетки с сохраненного уровня
     public void LoadUserLevel()
     {
         LoadedLevelMatrix = new int[XSize, YSize];
@@ -49,7 +49,7 @@ public class GameFieldControl : MonoBehaviour
         }
     }
 
-    //TP methodic: Загружаем в матрицу занятые клетки с сохраненного уровня
+    // Загружаем в матрицу занятые клетки с сохраненного уровня
     public void LoadPackLevel()
     {
         LoadedLevelMatrix = new int[XSize, YSize];
@@ -68,7 +68,7 @@ public class GameFieldControl : MonoBehaviour
         }
     }
 
-    //TP methodic: Строим игровое поле
+    // Строим игровое поле
     private void BuildGameField()
     {
         GameFieldMatrix = new GameObject[XSize, YSize];
@@ -107,7 +107,7 @@ public class GameFieldControl : MonoBehaviour
 		}
     }
 
-    //TP methodic: Проверяем факт окончания уровня
+    // Проверяем факт окончания уровня
     public void CheckLevelComplete()
     {
         int RightFill = 0;

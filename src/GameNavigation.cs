@@ -14,7 +14,7 @@ public class GameNavigation : MonoBehaviour
     public AudioClip BackButton;
     private bool ExitMessageOpening;
 
-    //TP methodic: Отслижем нажатие клавиши
+    // Отслижем нажатие клавиши
     void Update()
     {
         // если нажата клавиша "эскейп" и не выведен диалог выиграша и диалог выхода
@@ -26,7 +26,7 @@ public class GameNavigation : MonoBehaviour
         }
     }
 
-    //TP methodic: функция для перехода в предыдущий экран
+    // функция для перехода в предыдущий экран
     public void ReturnBack()
     {
         // если не выведен текст победы или меню выхода

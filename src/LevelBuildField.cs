@@ -25,7 +25,7 @@ public class LevelBuildField : MonoBehaviour
         BuildGameField();
     }
     
-    //TP methodic: Строим игровое поле
+    // Строим игровое поле
     private void BuildGameField()
     {
         // инициализируем пустыми значениями матрицу 
