@@ -45,9 +45,9 @@ public class LevelBuildFiguresPanel : MonoBehaviour {
 		// A drag starts only when the touch begins on the panel's own collider.
 		if (_touch.phase == TouchPhase.Began && State != FigurePanelState.MouseMove) 
 		{
-			Ray touchPostion = this.camera.ScreenPointToRay (_touch.position);
+			Ray ray = this.camera.ScreenPointToRay (_touch.position);
 			RaycastHit hit;
-			if (Physics.Raycast (touchPostion, out hit))
+			if (Physics.Raycast (ray, out hit))
 			{
 				if (hit.collider.gameObject == transform.gameObject)
 				{
@@ -98,9 +98,9 @@ public class LevelBuildFiguresPanel : MonoBehaviour {
 				// The panel collider is turned off for a moment so the ray passes through it and
 				// hits the figure behind.
 				this.GetComponent<Collider> ().enabled = false;
-				Ray touchPostion = this.camera.ScreenPointToRay (_touch.position);
+				Ray ray = this.camera.ScreenPointToRay (_touch.position);
 				RaycastHit hit;
-				if (Physics.Raycast (touchPostion, out hit)) 
+				if (Physics.Raycast (ray, out hit)) 
 				{
 					hit.collider.transform.GetComponent<LevelBuildFigureControl> ().CreateCopy ();
 				}
